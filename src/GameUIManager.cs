@@ -273,7 +273,7 @@ public class GameUIManager : MonoBehaviour
     void UnLockLevel()
     {
         int requiredStarNum = 1;
-        if (starNum >= requiredStarNum)
+        if (starNum >= requiredStarNum && Controller.GetCurSelectedLevel() + 1 < Controller.levelNum)
         {
             Controller.UnLockLevel();
             canPlayNextLevel = true;

@@ -18,6 +18,7 @@ public class cameraPathScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		endPath = iTweenPath.GetPathReversed("1");
 		
 		start = gameObject.transform.rotation;
 
@@ -51,6 +52,7 @@ public class cameraPathScript : MonoBehaviour {
           
 		if(rotateJudge){
 			rotateJudge = false;
+			wordR.StartRotate();
 
 		}
  

@@ -27,8 +27,8 @@ public class levelScript : MonoBehaviour{
     public levelStateScript levelState;
     private static int[] starMaxNum=new int[12];
     private static int[] scoreMax=new int[12];
-    private int[] star2Require = new int[]{2250, 2200, 2200, 2150, 2200, 2200, 2200, 2200, 2300, 2200, 2200, 2250};
-    private int[] star3Require = new int[] { 2500, 2400, 2300, 2250, 2430, 2450, 2350, 2500, 2490, 2300, 2300, 2450 };
+    public static int[] star2Require = new int[]{2250, 2200, 2200, 2150, 2200, 2200, 2200, 2200, 2300, 2200, 2200, 2250};
+    public static int[] star3Require = new int[] { 2500, 2400, 2300, 2250, 2430, 2450, 2350, 2500, 2490, 2300, 2300, 2450 };
     void levelUnlock()
     {
         int[] tempVar=Controller.GetLevelLockState();
