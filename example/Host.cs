@@ -13,6 +13,7 @@ public static class Host
 		if (args.Contains("--android")) Application.platform = RuntimePlatform.Android;
 		Scenes.Register();
 		Player.Load(args.FirstOrDefault(a => !a.StartsWith("--")) ?? Player.scenes[0]);
+		Player.Frame();
 		Run(Console.In);
 	}
 

@@ -15,7 +15,7 @@ public static partial class Scenes
 		Sound(Make("MenuMusic")).gameObject.AddComponent<GUIMusicScript>();
 		Path("1", new Vector3(0, 0, -10), new Vector3(50, 5, -15), new Vector3(100, 0, -10));
 		Path("RC Car Path", new Vector3(-20, -5, 10), new Vector3(20, -5, 10), new Vector3(20, -5, 30), new Vector3(-20, -5, 30));
-		GameObject rcCar = Make("RC Car", null, -20, -5, 10);
+		GameObject rcCar = Make("RCCar", null, -20, -5, 10);
 		iTweenEvent rcPath = rcCar.AddComponent<iTweenEvent>();
 		rcPath.time = 8;
 		rcCar.AddComponent<MenuMainScript>().iTweenEvevtScript = rcPath;

@@ -42,7 +42,7 @@ public class iTween : MonoBehaviour
 
 	public static void Stop(GameObject target)
 	{
-		foreach (iTween tween in target.GetComponents<iTween>()) Destroy(tween);
+		foreach (iTween tween in target.GetComponents<iTween>()) { tween.enabled = false; Destroy(tween); }
 	}
 
 	void Update()
