@@ -80,7 +80,7 @@ public static class Host
 				break;
 			case "hit":
 				GameObject body = GameObject.Find("Body");
-				if ((g = Find(w[1])) && body)
+				if ((g = Find(w[1])) && body && g.collider && g.collider.enabled)
 				{
 					g.SendMessage("OnTriggerEnter", body.collider);
 					body.SendMessage("OnTriggerEnter", g.collider);
@@ -119,6 +119,6 @@ public static class Host
 		SpriteText text = g.GetComponent<SpriteText>();
 		Console.WriteLine(name + (g.active ? " active" : " inactive") + " position " + t.position + " rotation " + t.eulerAngles + " scale " + t.localScale
 			+ (r != null ? " renderer " + (r.enabled ? "on" : "off") + " material " + r.material.name + " alpha " + r.material.color.a.ToString("0.00", CultureInfo.InvariantCulture) : "")
-			+ (text != null ? " text \"" + text.text + "\"" : ""));
+			+ (text != null ? " text \"" + text.text + "\"" : "") + (g.audio != null ? " audio " + (g.audio.isPlaying ? "playing" : "stopped") : ""));
 	}
 }

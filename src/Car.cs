@@ -53,5 +53,9 @@ public class Car : MonoBehaviour {
 	}
 
 	float Speed(){ return Vector3.Dot(rigidbody.velocity, transform.forward); }
-	void SetSpeed(float speed){ rigidbody.velocity = transform.forward * speed; }
+	// A body held in place (the countdown) keeps still.
+	void SetSpeed(float speed){
+		if(!rigidbody.isKinematic)
+			rigidbody.velocity = transform.forward * speed;
+	}
 }

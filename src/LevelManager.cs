@@ -237,6 +237,7 @@ public class LevelManager : MonoBehaviour {
 				
 		ptrTimer.StartTiming();
 		CarDeadScript.judge=true;
+		CarDeadScript.destinationJudge=true;
 	}
 	
 	public void Pass(){

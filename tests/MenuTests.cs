@@ -44,13 +44,14 @@ public class MenuTests
 	[Fact]
 	public void TitleSpinsItsLettersAndStartFliesToCarSelection()
 	{
-		string output = new Session().Run("wait 0.1; show Letter3; show clickStartButton; wait 0.2; show clickStartButton; wait 3; show Letter3; show RCCar; "
+		string output = new Session().Run("wait 0.1; show Letter3; show clickStartButton; wait 0.2; show clickStartButton; wait 3; show Letter3; show RCCar; show MenuMusic; "
 			+ "tap clickStartButton; wait 2.5; show MainCamera; show Title; show TitleMenu", "newMenuMain");
 		Assert.Contains("Enter Main Menu", output);
 		Assert.DoesNotContain("rotation (0.0, 0.0, 0.0)", output.Split('\n').First(l => l.StartsWith("Letter3")));
 		Assert.Contains("rotation (0.0, 0.0, 0.0)", Line(output, "Letter3"));
 		Assert.Equal(2, output.Split('\n').Where(l => l.StartsWith("clickStartButton")).Distinct().Count());
 		Assert.DoesNotContain("position (-20.0, -5.0, 10.0)", Line(output, "RCCar"));
+		Assert.Contains("audio playing", Line(output, "MenuMusic"));
 		Assert.Contains("Start Game", output);
 		Assert.Contains("position (100.0, 0.0, -10.0)", Line(output, "MainCamera"));
 		Assert.Contains("position (0.0, 53.0, 0.0)", Line(output, "Title"));
