@@ -201,10 +201,9 @@ namespace UnityEngine
 		public bool loop, playOnAwake = true, isPlaying;
 		public int priority;
 		public float volume = 1;
-		public AudioClip lastOneShot;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	// Plays a clip of the scene's length; at its end the scene's event goes to the object and up its parents.
