@@ -1,5 +1,6 @@
 // The host program's part of the engine: it starts a scene, runs the frames and takes the typed
-// commands (tap, hold, slide, key, tilt, click, hover, leave, hit, wait, show, quit), one a line.
+// commands (tap, hold, slide, key, tilt, click, hover, leave, hit, wait, background, show, quit),
+// one a line.
 using System;
 using System.Globalization;
 using System.IO;
@@ -88,6 +89,7 @@ public static class Host
 				Player.Frame();
 				break;
 			case "wait": Frames(Number(w[1])); break;
+			case "background": foreach (GameObject o in Player.Live().ToList()) if (o.active) o.SendMessage("OnApplicationPause"); Player.Frame(); break;
 			case "show": if (w.Length > 1) ShowObject(w[1]); else Show(); break;
 			default: Console.WriteLine("unknown command " + w[0]); break;
 		}

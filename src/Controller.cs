@@ -1,14 +1,17 @@
 using UnityEngine;
 
 // The saved progress and settings; read from PlayerPrefs each time, so DeleteAll takes effect.
+// The selected level and car are this run's choices, not saved.
 public static class Controller {
 
 	public const int levelNum = 12;
+	static int curSelectedLevel = -1;
+	static int curSelectedCar = 0;
 
-	public static int GetCurSelectedLevel(){ return PlayerPrefs.GetInt("level", -1); }
-	public static void SetCurSelectedLevel(int level){ PlayerPrefs.SetInt("level", level); }
-	public static int GetCurSelectedCar(){ return PlayerPrefs.GetInt("car"); }
-	public static void SetCurSelectedCar(int car){ PlayerPrefs.SetInt("car", car); }
+	public static int GetCurSelectedLevel(){ return curSelectedLevel; }
+	public static void SetCurSelectedLevel(int level){ curSelectedLevel = level; }
+	public static int GetCurSelectedCar(){ return curSelectedCar; }
+	public static void SetCurSelectedCar(int car){ curSelectedCar = car; }
 
 	public static float GetButtonSensitivity(){ return PlayerPrefs.GetFloat("buttonSensitivity", 0.5f); }
 	public static void AdjustButtonSensitivity(float value){ PlayerPrefs.SetFloat("buttonSensitivity", value); }

@@ -97,7 +97,7 @@ public class SelectCarScript : MonoBehaviour {
         }
 
         lastNum = 0;
-        carNumber = 0;
+        carNumber = UIPlusScript.carNum;
         carAmount = carGameObject.Length;
         for (int ii = 0; ii != carAmount; ii++)
         {
@@ -128,6 +128,7 @@ public class SelectCarScript : MonoBehaviour {
         if (UIPlusScript.currentStatus=="SelectCar" && startSelectCar)
         {
             pictureJudge();
+            judge = true;
             startSelectCar = false;           
         }
 

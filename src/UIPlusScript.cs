@@ -1,6 +1,7 @@
 using UnityEngine;
 
-// The menu's shared state. Shows the title, or level selection when coming back from a level.
+// The menu's shared state. Shows the title, or level selection when coming back from a level;
+// car selection shows the current car when it first opens.
 public class UIPlusScript : MonoBehaviour {
 
 	public static string currentStatus = "SelectPlay";
@@ -20,6 +21,7 @@ public class UIPlusScript : MonoBehaviour {
 	}
 
 	void Start () {
+		SelectCarScript.startSelectCar = true;
 		if(enterLevel){
 			currentStatus = "SelectLevel";
 			num = 2;

@@ -151,8 +151,10 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void QuittingEndsTheAnalyticsSession()
+	public void QuittingOrPausingTheApplicationEndsTheAnalyticsSession()
 	{
-		Assert.EndsWith("OnApplicationQuit\nFlurry onEndSession\n", Play("wait 1").Replace("\r", ""));
+		string o = Play(Go + "background; show").Replace("\r", "");
+		Assert.Contains("Flurry onEndSession\nscene Scene1", o);
+		Assert.EndsWith("OnApplicationQuit\nFlurry onEndSession\n", o);
 	}
 }

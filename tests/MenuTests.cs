@@ -74,16 +74,20 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void CarSelectionWrapsAndOnlyAnOpenCarGoesOn()
+	public void CarSelectionOpensOnTheCurrentCarWrapsAndOnlyAnOpenCarGoesOn()
 	{
-		string output = new Session().Run(ToCars + "tap clickLeftButtonInCar; show Car5; tap clickRightButtonInCar; tap clickRightButtonInCar; show Car2; tap clickOkButtonInCar; "
-			+ "tap clickLeftButtonInCar; tap clickOkButtonInCar; wait 1.5; show MainCamera; tap clickBackButtonInLevel; tap clickBackButtonInCar; wait 1; show MainCamera; show TitleMenu");
+		string output = Saved("landelia_car1 True").Run(ToCars + "show Car1; tap clickLeftButtonInCar; show Car5; tap clickOkButtonInCar; tap clickRightButtonInCar; tap clickRightButtonInCar; show Car2; "
+			+ "tap clickOkButtonInCar; wait 1.5; show MainCamera; tap clickBackButtonInLevel; tap clickBackButtonInCar; wait 1; show MainCamera; show TitleMenu; "
+			+ "tap clickStartButton; wait 2.5; tap clickOkButtonInCar; tap clickOkButtonInLevel; wait 4.5; tap Pause; tap Home; wait 1; tap clickStartButton; wait 2.5; show Car2; tap clickOkButtonInCar");
+		Assert.StartsWith("Car1 active", output.Split('\n').First(l => l.StartsWith("Car1")));
 		Assert.Contains("Car5 active", output);
 		Assert.Contains("Car2 active", output);
 		Assert.Contains("clickOkButtonInCar does not respond", output);
 		Assert.Contains("MainCamera active position (100.0, 0.0, -10.0) rotation (0.0, 90.0, 0.0)", output);
 		Assert.Contains("position (0.0, 0.0, -10.0) rotation (0.0, 0.0, 0.0)", Line(output, "MainCamera"));
 		Assert.Contains("renderer on", Line(output, "TitleMenu"));
+		Assert.StartsWith("Car2 active", Line(output, "Car2"));
+		Assert.Equal("carNum = 1", Line(output, "carNum"));
 	}
 
 	[Fact]
@@ -106,7 +110,7 @@ public class MenuTests
 	{
 		Session session = Saved("landelia_goldNum 15;block0 16;block1 16;block2 1;block3 1;block4 1;block5 1");
 		string output = session.Run(ToCars + "show CollectedBlocks1; tap clickRightButtonInCar; tap BuyCarButton; wait 0.1; show CollectedBlocks1; tap clickLeftButtonInCar; tap clickLeftButtonInCar; "
-			+ "click Block4_1; click Block4_2; click Block4_3; click Block4_4; click Block4_5; wait 0.1; show; click Block4_6; wait 0.1; show");
+			+ "click Block4_6; click Block4_5; click Block4_4; click Block4_3; click Block4_2; wait 0.1; show; click Block4_1; wait 0.1; show");
 		Assert.Equal(new[] { "16", "1" }, Texts(output, "CollectedBlocks1"));
 		Assert.Contains("control clickOkButtonInCar disabled", output);
 		Assert.Contains("enabled", Line(output, "control clickOkButtonInCar"));
@@ -114,15 +118,16 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LevelSelectionWrapsShowsEachLevelAndPlaysOnlyAnOpenOne()
+	public void LevelSelectionWrapsShowsEachLevelPlaysOnlyAnOpenOneAndANewStartOpensAtLevel1()
 	{
 		Session session = Saved("levelScore0 2400");
 		string output = session.Run(ToCars + "tap clickOkButtonInCar; wait 1.5; show BestScore; show StarOn2; show StarOn3; tap clickLeftButtonInLevel; show LevelName; show LevelLock; show LevelPicture; "
-			+ "tap clickOkButtonInLevel; tap clickRightButtonInLevel; show LevelName; tap clickOkButtonInLevel; wait 0.1; show");
+			+ "tap clickOkButtonInLevel; tap clickRightButtonInLevel; show LevelName; tap clickLeftButtonInLevel")
+			+ session.Run(ToCars + "tap clickOkButtonInCar; wait 1.2; show LevelName; tap clickOkButtonInLevel; wait 0.1; show");
 		Assert.Equal(new[] { "2400" }, Texts(output, "BestScore"));
 		Assert.Contains("StarOn2 active", output);
 		Assert.Contains("StarOn3 inactive", output);
-		Assert.Equal(new[] { "Level : 12", "Level : 01" }, Texts(output, "LevelName"));
+		Assert.Equal(new[] { "Level : 12", "Level : 01", "Level : 01" }, Texts(output, "LevelName"));
 		Assert.Contains("LevelLock active", output);
 		Assert.Contains("material level12", output);
 		Assert.Contains("clickOkButtonInLevel does not respond", output);
