@@ -28,7 +28,7 @@ public static class Host
 			if (words[0] == "quit") break;
 			Execute(words);
 		}
-		Player.Quit();
+		Player.Send("OnApplicationQuit");
 	}
 
 	static GameObject Find(string name)
@@ -89,7 +89,7 @@ public static class Host
 				Player.Frame();
 				break;
 			case "wait": Frames(Number(w[1])); break;
-			case "background": foreach (GameObject o in Player.Live().ToList()) if (o.active) o.SendMessage("OnApplicationPause"); Player.Frame(); break;
+			case "background": Player.Send("OnApplicationPause"); Player.Frame(); break;
 			case "show": if (w.Length > 1) ShowObject(w[1]); else Show(); break;
 			default: Console.WriteLine("unknown command " + w[0]); break;
 		}

@@ -85,7 +85,8 @@ namespace UnityEngine
 					if (g.active && !g.destroyed && !c.destroyed && (!(c is Behaviour) || ((Behaviour)c).enabled)) act(c);
 		}
 
-		public static void Quit() { foreach (GameObject g in Live().ToList()) if (g.active) g.SendMessage("OnApplicationQuit"); }
+		// The application's messages (OnApplicationQuit, OnApplicationPause) go to the active objects.
+		public static void Send(string message) { foreach (GameObject g in Live().ToList()) if (g.active) g.SendMessage(message); }
 
 		// Calls a script's message or method by name, private ones and those of base classes too.
 		public static object Call(Component c, string method, object value)
