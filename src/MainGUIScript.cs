@@ -3,7 +3,9 @@ using UnityEngine;
 public class MainGUIScript : MonoBehaviour {
 
     private void Awake(){
-        //Set unlock completed
+        //Set unlock completed, once a run: reloading the scene keeps the best scores
+        if (maxScore != null)
+            return;
         levelAmount = 2;
         carAmount = 1;
         newLevelUnlock = new int[levelAmount];

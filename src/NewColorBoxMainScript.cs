@@ -47,7 +47,7 @@ public class NewColorBoxMainScript : MonoBehaviour {
 			float cx = cubes[1].gameObject.GetComponent<BoxCollider>().size.x;
 			float cy = cubes[1].gameObject.GetComponent<BoxCollider>().size.y;
 			cx = Mathf.Abs(cx) * cubes[0].localScale.x * Mathf.Abs(cubes[1].localScale.x) ;
-			cy = Mathf.Abs(cy) * cubes[0].localScale.x * Mathf.Abs(cubes[1].localScale.y) ;
+			cy = Mathf.Abs(cy) * cubes[0].localScale.y * Mathf.Abs(cubes[1].localScale.y) ;
 
 			var p = startPosition.transform.position;
 			var startpos = startPosition.transform.position;
@@ -126,7 +126,7 @@ public class NewColorBoxMainScript : MonoBehaviour {
 			int k=1;
 			
 			for(int i=0;i!=cubeLen;i++){
-				for(int j=1 ; j!=maxCubeNum ;j++){
+				for(int j=1 ; j!=cubes[i].Length ;j++){
 					int cubeNum = cubes[i][j].GetComponent<ColorBoxColliderScript>().colorNum;
 					ColorBoxColliderScript.carAndCubeNum[i,cubeNum-1]++;
 					cubes[i][j].GetComponent<ColorBoxColliderScript>().cubeNum = k ;

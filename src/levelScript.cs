@@ -119,7 +119,7 @@ public class levelScript : MonoBehaviour{
         }
        else if(UIPlusScript.currentStatus == "SelectLevel" && judge)
         {
-            scoreMaxText.text = "" + starMaxNum[levelNumber];
+            scoreMaxText.text = "" + scoreMax[levelNumber];
             unlockpicture.SetActiveRecursively(true);
             levelState.levelState(false);
         }

@@ -33,8 +33,10 @@ public class nameBackgroundScript : MonoBehaviour {
 				transform.position = new Vector3 (transform.position.x, (transform.position.y + speed * Time.deltaTime), transform.position.z);
 
 		}
-		else
+		else {
 			StartCoroutine (jump ());
+			enabled = false;
+		}
 
 	}
 }

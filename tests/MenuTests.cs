@@ -115,6 +115,25 @@ public class MenuTests
 		Assert.Contains("control clickOkButtonInCar disabled", output);
 		Assert.Contains("enabled", Line(output, "control clickOkButtonInCar"));
 		Assert.Contains("carNum = 4\nTrue", session.Run(ToCars + "tap clickLeftButtonInCar; tap clickOkButtonInCar"));
+		// A later grid with fewer blocks than the first is counted to its own end.
+		int[,] counts = ColorBoxColliderScript.carAndCubeNum;
+		ColorBoxColliderScript.carAndCubeNum = new int[4, 6];
+		var grids = new UnityEngine.Transform[3];
+		for (int car = 0; car < 3; car++)
+		{
+			grids[car] = new UnityEngine.GameObject("Grid").transform;
+			for (int block = car % 2; block < 2; block++)
+			{
+				var b = new UnityEngine.GameObject("Block");
+				b.transform.parent = grids[car];
+				b.AddComponent<ColorBoxColliderScript>().colorNum = 1;
+			}
+		}
+		var box = new UnityEngine.GameObject("ColorGrids") { active = false };
+		box.AddComponent<NewColorBoxMainScript>().cube = grids;
+		box.SendMessage("Awake");
+		Assert.Equal(2, ColorBoxColliderScript.carAndCubeNum[2, 0]);
+		ColorBoxColliderScript.carAndCubeNum = counts;
 	}
 
 	[Fact]
@@ -160,5 +179,11 @@ public class MenuTests
 	{
 		Assert.Contains("Win\n0\n0", new Session().Run("", "Win"));
 		Assert.Contains("Fail", new Session().Run("", "Fail"));
+		// A level's best outlives the scene's reload.
+		MainGUIScript.selectLevel(1);
+		MainGUIScript.allScore = 2400;
+		new UnityEngine.GameObject("MainGUI").AddComponent<MainGUIScript>().acountScore();
+		new UnityEngine.GameObject("MainGUI").AddComponent<MainGUIScript>();
+		Assert.Equal(2400, MainGUIScript.getMaxScore());
 	}
 }
