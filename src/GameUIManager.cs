@@ -192,9 +192,9 @@ public class GameUIManager : MonoBehaviour
             enableTiltPic = false;
         }
 		
-        foreach(GameObject temp in tiltPic)
+        foreach(GameObject picOfTilt in tiltPic)
         {
-            temp.active = enableTiltPic;
+            picOfTilt.active = enableTiltPic;
         }
     }
 	
@@ -240,8 +240,7 @@ public class GameUIManager : MonoBehaviour
         Time.timeScale = (float)1.0f;
         if (canPlayNextLevel == true)
         {
-            int tempLev = Controller.GetCurSelectedLevel();
-            Controller.SetCurSelectedLevel(++tempLev);
+            Controller.SetCurSelectedLevel(Controller.GetCurSelectedLevel() + 1);
             int level = Controller.GetCurSelectedLevel() + 2;
             Transition.SetNextScene(level);
             UnityEngine.Application.LoadLevel("Transition");
@@ -261,8 +260,7 @@ public class GameUIManager : MonoBehaviour
         Time.timeScale = (float)1.0f;
         if (canPlayNextLevel == true)
         {
-            int tempLev = Controller.GetCurSelectedLevel();
-            Controller.SetCurSelectedLevel(++tempLev);
+            Controller.SetCurSelectedLevel(Controller.GetCurSelectedLevel() + 1);
         }
 
         UIPlusScript.enterLevel = false;
@@ -306,9 +304,9 @@ public class GameUIManager : MonoBehaviour
 
         // Compute time score
         glodCollectNum = glodNum;
-        int temptimeScore = timeReword * timeWeight;
+        timeScore = timeReword * timeWeight;
         goldScore = glodCollectNum * goldWeight;
-        totalScore = temptimeScore + goldScore;
+        totalScore = timeScore + goldScore;
 
         // Compute star number
         int currLevel = Controller.GetCurSelectedLevel();
@@ -318,7 +316,7 @@ public class GameUIManager : MonoBehaviour
         settlementTime.SetActiveRecursively (true);
         settlementTime.animation.Play();
         textTime.Text = timeText;
-        textTimeScore.Text = "" + temptimeScore;
+        textTimeScore.Text = "" + timeScore;
 
         // Save star number and score
         if (totalScore > Controller.GetLevelScore(currLevel))

@@ -32,8 +32,7 @@ public class Gold : MonoBehaviour {
         GameObject go = GameObject.Find("LevelManager");
         if (go != null)
         {
-            LevelManager tempLM = go.GetComponent<LevelManager>();
-            tempLM.GetGold();
+            go.GetComponent<LevelManager>().GetGold();
         }
         
         screenPos = Camera.main.WorldToScreenPoint(gameObject.transform.position);

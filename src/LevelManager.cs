@@ -32,7 +32,7 @@ public class LevelManager : MonoBehaviour {
 	bool countDowning;
 	public ControlType controlType;
 
-	GameObject g;
+	GameObject wrongWay;
 
 	void Start(){			
 		/******************** Init All Data ********************/
@@ -98,7 +98,7 @@ public class LevelManager : MonoBehaviour {
 		/******************** Create Countdown Music ********************/
 		countdownAudio=gameObject.AddComponent<AudioSource>();	
 		
-		g=GameObject.Find("wrongWay");
+		wrongWay=GameObject.Find("wrongWay");
 	}
 	
 	public void Retry(){
@@ -159,16 +159,16 @@ public class LevelManager : MonoBehaviour {
 			ptrTimer.ResetTime();			
 			StartCoroutine(Countdown());
 			
-			if(g != null)
-			g.GetComponent<WrongWayScript>().init();
+			if(wrongWay != null)
+			wrongWay.GetComponent<WrongWayScript>().init();
 			
 		}
 		else{ //Retry from checkpoints
 			CheckPoint[] checkPoints=FindObjectsOfType(typeof(CheckPoint)) as CheckPoint[];				
 			foreach(CheckPoint ptrCheckPoint in checkPoints){
 				if(ptrCheckPoint.GetIndex()==CheckPoint.gobalIndex){
-					if(g != null)
-					g.GetComponent<WrongWayScript>().initFromCheckPoint();
+					if(wrongWay != null)
+					wrongWay.GetComponent<WrongWayScript>().initFromCheckPoint();
 					
 					car.position=ptrCheckPoint.transform.position;
 					car.rotation=ptrCheckPoint.transform.rotation;

@@ -31,11 +31,11 @@ public class levelScript : MonoBehaviour{
     public static int[] star3Require = new int[] { 2500, 2400, 2300, 2250, 2430, 2450, 2350, 2500, 2490, 2300, 2300, 2450 };
     void levelUnlock()
     {
-        int[] tempVar=Controller.GetLevelLockState();
-        levelunlockState = new bool[tempVar.Length];
-        for (int ii = 0; ii < tempVar.Length; ii++)
+        int[] lockState=Controller.GetLevelLockState();
+        levelunlockState = new bool[lockState.Length];
+        for (int ii = 0; ii < lockState.Length; ii++)
         {
-            if (tempVar[ii] == 1)
+            if (lockState[ii] == 1)
                 levelunlockState[ii] = true;
             Controller.SetCurSelectedLevel(ii);
             scoreMax[ii] = Controller.GetLevelScore(ii);
@@ -74,11 +74,11 @@ public class levelScript : MonoBehaviour{
         levelUnlock();
         scoreMaxText.Text=""+scoreMax[levelNumber];
 		picture.renderer.material=levelMaterial[levelNum];
-        int tempVar=levelNumber + 1;
-        if (tempVar < 10)
-            level.Text = "Level : 0" + tempVar;
+        int shownLevel=levelNumber + 1;
+        if (shownLevel < 10)
+            level.Text = "Level : 0" + shownLevel;
         else
-            level.Text = "Level : " + tempVar;
+            level.Text = "Level : " + shownLevel;
 	}
     void starDisplay()
     {
@@ -130,11 +130,11 @@ public class levelScript : MonoBehaviour{
         if (UIPlusScript.currentStatus != "SelectLevel")
             unlockpicture.SetActiveRecursively(false);
         if(judge){
-            int tempVar=levelNumber + 1;
-            if(tempVar<10)
-                level.Text="Level : 0"+tempVar;
+            int shownLevel=levelNumber + 1;
+            if(shownLevel<10)
+                level.Text="Level : 0"+shownLevel;
             else
-                level.Text = "Level : " + tempVar;
+                level.Text = "Level : " + shownLevel;
 			levelNum=levelNumber;
 			judge=false;
 			picture.renderer.material=levelMaterial[levelNumber];

@@ -73,8 +73,8 @@ public class selectCar : MonoBehaviour {
         int ii = 0;
         for (int jj = blocks.Length - 1; ii < blocks.Length && jj >= 0; ii++, jj--)
         {
-            int tempVar = blocks[ii] - blockNum[carNum, ii];
-            if (tempVar < 0)
+            int blocksLeft = blocks[ii] - blockNum[carNum, ii];
+            if (blocksLeft < 0)
             {
                 break;
             }
@@ -116,8 +116,8 @@ public class selectCar : MonoBehaviour {
             int ii =0;
             for (int jj = blocks.Length - 1; ii < blocks.Length && jj >= 0; ii++, jj--)
             {
-                int tempVar = blocks[ii] - blockNum[carNum, ii];
-                if (tempVar < 0)
+                int blocksLeft = blocks[ii] - blockNum[carNum, ii];
+                if (blocksLeft < 0)
                 {
                     break;
                 }
@@ -129,10 +129,10 @@ public class selectCar : MonoBehaviour {
                 ii = 0;
                 for (int jj = blocks.Length - 1; ii < blocks.Length && jj >= 0; ii++, jj--)
                 {
-                    int tempVar = blocks[ii] - blockNum[carNum, ii];
-                    if (tempVar >= 0)
+                    int blocksLeft = blocks[ii] - blockNum[carNum, ii];
+                    if (blocksLeft >= 0)
                     {
-                        colorNums[ii].Text = "" + tempVar;
+                        colorNums[ii].Text = "" + blocksLeft;
                         Controller.UseBlock(ii, blockNum[carNum, ii]);
                     }
                 }
