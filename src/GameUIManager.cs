@@ -129,8 +129,6 @@ public class GameUIManager : MonoBehaviour
     {
         pauseMenu.SetActiveRecursively(true);
 		
-        UIButton[] buttonFrames = pauseMenu.GetComponentsInChildren<UIButton>();
-		
         pauseIcon.active = false;
         score.active = false;
         timer.active = false;
@@ -237,27 +235,27 @@ public class GameUIManager : MonoBehaviour
 
     void Next()
     {
-        Time.timeScale = (float)1.0f;
+        Time.timeScale = 1.0f;
         if (canPlayNextLevel == true)
         {
             Controller.SetCurSelectedLevel(Controller.GetCurSelectedLevel() + 1);
             int level = Controller.GetCurSelectedLevel() + 2;
             Transition.SetNextScene(level);
-            UnityEngine.Application.LoadLevel("Transition");
+            Application.LoadLevel("Transition");
         }
         else //switch to main menu
         {
             UIPlusScript.enterLevel = true;
             UIPlusScript.enterTitle = false;
             Transition.SetNextScene("newMenuMain");
-            UnityEngine.Application.LoadLevel("Transition");
+            Application.LoadLevel("Transition");
         }
     }
 
     void Home()
     {
         //Activate Time
-        Time.timeScale = (float)1.0f;
+        Time.timeScale = 1.0f;
         if (canPlayNextLevel == true)
         {
             Controller.SetCurSelectedLevel(Controller.GetCurSelectedLevel() + 1);
@@ -322,7 +320,6 @@ public class GameUIManager : MonoBehaviour
         if (totalScore > Controller.GetLevelScore(currLevel))
         {
             Controller.SetLevelScore (totalScore);
-            string levelName = "miniCar" + Application.loadedLevelName;
             
             if(Controller.IsAchievementComplete(6) == false)
             {
@@ -335,7 +332,7 @@ public class GameUIManager : MonoBehaviour
                         sumScore += levelScores[i];
                     }
                     
-                    int pecentOfAchi = (int)(Mathf.Clamp01((float)sumScore/(float)14000) * 100);
+                    int pecentOfAchi = (int)(Mathf.Clamp01((float)sumScore/14000) * 100);
                     Controller.CompleteAchievement(6, pecentOfAchi);
                     Debug.Log("Achievement-Sky Racer " + pecentOfAchi);
                 }

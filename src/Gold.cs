@@ -50,7 +50,7 @@ public class Gold : MonoBehaviour {
 			Data.EarnCoinInSky();
 			
 			int sum = Data.GetEarnedCoin();
-			int percentOfAchi = (int)(Mathf.Clamp01((float)sum/(float)10) * 100);
+			int percentOfAchi = (int)(Mathf.Clamp01((float)sum/10) * 100);
 			Controller.CompleteAchievement(5, percentOfAchi);
 			Debug.Log("Achievement-Sky Jumper " + percentOfAchi);
 		}

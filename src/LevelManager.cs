@@ -297,7 +297,7 @@ public class LevelManager : MonoBehaviour {
 				Debug.Log("Achievement-Star Power " +percent_3);
 				
 				/* 4 */
-				int percent_4=(int)(Mathf.Clamp01((float)totalStar/(float)(Controller.levelNum*3))*100);
+				int percent_4=(int)(Mathf.Clamp01((float)totalStar/(Controller.levelNum*3))*100);
 				Controller.CompleteAchievement(4,percent_4);
 				Debug.Log("Achievement-Shining Car "+percent_4);
 			}
