@@ -157,19 +157,19 @@ public class GameUIManager : MonoBehaviour
 		
         switch (controlType)
         {
-            case 1:
+            case (int)ControlType.A:
                 controlTypeText.Text = "Control A";
                 sensitivityText.Text = "button sensitivity";
                 sensitivity.Value = Controller.GetButtonSensitivity();
                 controlTypePic[0].active = true;
                 break;
-            case 2:
+            case (int)ControlType.B:
                 controlTypeText.Text = "Control B";
                 sensitivityText.Text = "tilt sensitivity";
                 sensitivity.Value = Controller.GetTiltSensitivity();
                 controlTypePic[1].active = true;
                 break;
-            case 3:
+            case (int)ControlType.C:
                 controlTypeText.Text = "Control C";
                 sensitivityText.Text = "button sensitivity";
                 sensitivity.Value = Controller.GetButtonSensitivity();
@@ -181,7 +181,7 @@ public class GameUIManager : MonoBehaviour
         }
 		
         bool enableTiltPic;
-        if (controlType == 2)
+        if (controlType == (int)ControlType.B)
         {
             enableTiltPic = true;
         }
@@ -465,7 +465,7 @@ public class GameUIManager : MonoBehaviour
                 brakeControlC1.active = false;
                 brakeControlC2.active = false;
                 break;
-            case 1://left right drive brake
+            case (int)ControlType.A://left right drive brake
                 leftDirButton.active = (1 & visualMask) == 1 ? true : false;
                 rightDirButton.active = (1 & visualMask) == 1 ? true : false;
                 driveButton.active = (1 & visualMask) == 1 ? true : false;
@@ -475,7 +475,7 @@ public class GameUIManager : MonoBehaviour
                 brakeControlC1.active = false;
                 brakeControlC2.active = false;
                 break;
-            case 2://drive brake tilt
+            case (int)ControlType.B://drive brake tilt
                 leftDirButton.active = false;
                 rightDirButton.active = false;
                 driveButton.active = (1 & visualMask) == 1 ? true : false;
@@ -485,7 +485,7 @@ public class GameUIManager : MonoBehaviour
                 brakeControlC1.active = false;
                 brakeControlC2.active = false;
                 break;
-            case 3://c
+            case (int)ControlType.C://c
                 leftDirButton.active = false;
                 rightDirButton.active = false;
                 driveButton.active = false;
@@ -502,7 +502,7 @@ public class GameUIManager : MonoBehaviour
 	
     void AdjustSensitivity()
     {
-        if ( controlType == 2 )
+        if ( controlType == (int)ControlType.B )
         {
             ptrLevelManager.AdjustTiltSensitivity( sensitivity.Value );
             Controller.AdjustTiltSensitivity( sensitivity.Value );

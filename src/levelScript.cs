@@ -25,8 +25,8 @@ public class levelScript : MonoBehaviour{
     public Transform[] lockPicture;
     public SpriteText level;
     public levelStateScript levelState;
-    private static int[] starMaxNum=new int[12];
-    private static int[] scoreMax=new int[12];
+    private static int[] starMaxNum=new int[Controller.levelNum];
+    private static int[] scoreMax=new int[Controller.levelNum];
     public static int[] star2Require = new int[]{2250, 2200, 2200, 2150, 2200, 2200, 2200, 2200, 2300, 2200, 2200, 2250};
     public static int[] star3Require = new int[] { 2500, 2400, 2300, 2250, 2430, 2450, 2350, 2500, 2490, 2300, 2300, 2450 };
     void levelUnlock()
